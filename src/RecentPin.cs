@@ -1,0 +1,7 @@
+namespace ZaldaVia.PinDNN.Board
+{
+    public class RecentPin : Pin
+    {
+        public int UserId { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace ZaldaVia.PinDNN.Board
+{
+    public partial class Settings
+    {
+        protected System.Web.UI.WebControls.DropDownList BoardList;
+    }
+}
