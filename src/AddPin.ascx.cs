@@ -40,14 +40,7 @@ namespace ZaldaVia.PinDNN.Board
                     var imageUrl = imageSrc;
                     if (imageUrl.StartsWith("/"))
                     {
-                        if (url.EndsWith("/"))
-                        {
-                            imageUrl = url.Substring(0, url.Length-1) + imageSrc;
-                        }
-                        else
-                        {
-                            imageUrl = url + imageSrc;    
-                        }
+                        imageUrl = new Uri(url).GetLeftPart(UriPartial.Authority) + imageSrc;
                     }
                     else if(imageUrl.StartsWith("http"))
                     {

@@ -72,6 +72,7 @@ namespace ZaldaVia.PinDNN.Board.Tests
             this.SignIn("fetcher");
             var html = this.Post("?ctl=AddPin", "module$Url", Site + "dir/page.html", "__EVENTTARGET", "module$FetchImages");
 
+            Assert.Contains("src=\"" + Site + "img/root.png\"", html);
             Assert.Contains("src=\"" + Site + "dir/relative.png\"", html);
             Assert.Contains("src=\"http://example.com/absolute.png\"", html);
         }
