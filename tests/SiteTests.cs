@@ -61,6 +61,7 @@ namespace ZaldaVia.PinDNN.Board.Tests
         {
             new SiteTests().SignIn("followed").AddPin("http://example.com/", "http://example.com/followed.png");
             this.SignIn("follower");
+            Assert.DoesNotContain("followed.png", this.Get(string.Empty));
             this.Post(string.Empty, "FollowName", "followed", "Follow", "Follow");
 
             Assert.Contains("followed.png", this.Get(string.Empty));
