@@ -7,11 +7,10 @@ namespace DotNetNuke.Entities.Content.Taxonomy
     {
         internal static List<Term> Terms = new List<Term>();
 
-        public int AddTerm(Term term)
+        public void AddTerm(Term term)
         {
             term.TermId = Terms.Count + 1;
             Terms.Add(term);
-            return term.TermId;
         }
     }
 }

@@ -13,11 +13,10 @@ namespace DotNetNuke.Entities.Content.Taxonomy
             return vocabularies.ToList();
         }
 
-        public int AddVocabulary(Vocabulary vocabulary)
+        public void AddVocabulary(Vocabulary vocabulary)
         {
             vocabulary.VocabularyId = vocabularies.Count + 1;
             vocabularies.Add(vocabulary);
-            return vocabulary.VocabularyId;
         }
 
         public void UpdateVocabulary(Vocabulary vocabulary)

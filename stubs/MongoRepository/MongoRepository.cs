@@ -19,17 +19,15 @@ namespace DreamSongs.MongoRepository
             return this.entities.ToList();
         }
 
-        public T Add(T entity)
+        public void Add(T entity)
         {
             entity.Id = Guid.NewGuid().ToString("N");
             this.entities.Add(entity);
-            return entity;
         }
 
-        public T Update(T entity)
+        public void Update(T entity)
         {
             this.entities[this.entities.FindIndex(e => e.Id == entity.Id)] = entity;
-            return entity;
         }
     }
 }
