@@ -43,7 +43,8 @@ CONF
 fastcgi-mono-server4 /applications=/:"$site" /socket=tcp:127.0.0.1:$((port + 1)) > "$site/logs/mono.log" 2>&1 &
 mono=$!
 nginx -c "$site/nginx.conf" -p "$site" &
-trap 'kill $mono $!' EXIT
+nginx=$!
+trap 'kill $mono $nginx' EXIT
 export PINDNN_SITE=http://127.0.0.1:$port/
 for i in $(seq 120); do curl -sf "$PINDNN_SITE" > /dev/null && break; sleep 1; done
 echo "PinDNN Board: $PINDNN_SITE"
