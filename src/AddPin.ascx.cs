@@ -13,6 +13,7 @@ namespace ZaldaVia.PinDNN.Board
 
         protected override void OnInit(EventArgs e)
         {
+            base.OnInit(e);
             this.pinController.Initialize(this.PortalId);
         }
 

@@ -11,6 +11,7 @@ namespace ZaldaVia.PinDNN.Board
 
         protected override void OnInit(EventArgs e)
         {
+            base.OnInit(e);
             this.pinController.Initialize(this.PortalId);
             this.BoardList.Items.Clear();
             foreach (var board in pinController.Boards)

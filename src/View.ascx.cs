@@ -14,6 +14,7 @@ namespace ZaldaVia.PinDNN.Board
 
         protected override void OnInit(EventArgs e)
         {
+            base.OnInit(e);
             this.pinController.Initialize(this.PortalId);
         }
 
