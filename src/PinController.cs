@@ -23,7 +23,7 @@ namespace ZaldaVia.PinDNN.Board
         public void Initialize(int portalId)
         {
             var vc = new VocabularyController();
-            var vocabulary = (from v in vc.GetVocabularies() where v.Name == Globals.BOARD_VOCABULARY_NAME && v.ScopeType.ScopeType == "Portal" select v).SingleOrDefault();
+            var vocabulary = (from v in vc.GetVocabularies() where v.Name == Globals.BOARD_VOCABULARY_NAME && v.ScopeType.ScopeType == "Portal" && v.ScopeId == portalId select v).SingleOrDefault();
             if (vocabulary == null)
             {
                 vocabulary = new Vocabulary();
@@ -39,7 +39,7 @@ namespace ZaldaVia.PinDNN.Board
                 vocabulary.Type = VocabularyType.Simple;
                 vc.AddVocabulary(vocabulary);
                 vc.UpdateVocabulary(vocabulary);
-                vocabulary = (from v in vc.GetVocabularies() where v.Name == Globals.BOARD_VOCABULARY_NAME && v.ScopeType.ScopeType == "Portal" select v).SingleOrDefault();
+                vocabulary = (from v in vc.GetVocabularies() where v.Name == Globals.BOARD_VOCABULARY_NAME && v.ScopeType.ScopeType == "Portal" && v.ScopeId == portalId select v).SingleOrDefault();
             }
 
             if (vocabulary.Terms.Count == 0)
@@ -48,7 +48,7 @@ namespace ZaldaVia.PinDNN.Board
                 var generalTerm = new Term(Globals.BOARD_DEFAULT_TERM_NAME, "", vocabulary.VocabularyId);
                 termController.AddTerm(generalTerm);
                 vocabulary.Terms.Add(generalTerm);
-                vocabulary = (from v in vc.GetVocabularies() where v.Name == Globals.BOARD_VOCABULARY_NAME && v.ScopeType.ScopeType == "Portal" select v).SingleOrDefault();
+                vocabulary = (from v in vc.GetVocabularies() where v.Name == Globals.BOARD_VOCABULARY_NAME && v.ScopeType.ScopeType == "Portal" && v.ScopeId == portalId select v).SingleOrDefault();
             }
 
             this.Boards = vocabulary.Terms;
