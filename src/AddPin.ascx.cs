@@ -6,6 +6,7 @@ namespace ZaldaVia.PinDNN.Board
     using HtmlAgilityPack;
     using DotNetNuke.Common;
     using DotNetNuke.Entities.Modules;
+    using DotNetNuke.Services.Exceptions;
 
     public partial class AddPin : PortalModuleBase
     {
@@ -28,7 +29,23 @@ namespace ZaldaVia.PinDNN.Board
             var url = this.Url.Text;
             var web = new HtmlWeb();
 
-            var doc = web.Load(this.Url.Text);
+            HtmlDocument doc;
+            try
+            {
+                var uri = new Uri(url);
+                if (uri.Scheme != Uri.UriSchemeHttp && uri.Scheme != Uri.UriSchemeHttps)
+                {
+                    throw new UriFormatException("Only http and https addresses can be fetched.");
+                }
+
+                doc = web.Load(this.Url.Text);
+            }
+            catch (Exception exc)
+            {
+                Exceptions.ProcessModuleLoadException(this, exc);
+                return;
+            }
+
             var images = from image in doc.DocumentNode.Descendants("img")
                          where (!String.IsNullOrEmpty(image.GetAttributeValue("src", null)))
                          select image.Attributes["src"].Value;
@@ -41,7 +58,7 @@ namespace ZaldaVia.PinDNN.Board
                     var imageUrl = imageSrc;
                     if (imageUrl.StartsWith("/"))
                     {
-                        imageUrl = new Uri(url).GetLeftPart(UriPartial.Authority) + imageSrc;
+                        imageUrl = new Uri(new Uri(url), imageSrc).AbsoluteUri;
                     }
                     else if(imageUrl.StartsWith("http"))
                     {
@@ -49,7 +66,7 @@ namespace ZaldaVia.PinDNN.Board
                     }
                     else
                     {
-                        var urlBase = url.Substring(0, url.LastIndexOf('/') + 1);
+                        var urlBase = new Uri(new Uri(url), ".").AbsoluteUri;
                         imageUrl = urlBase + imageSrc;
                     }
 

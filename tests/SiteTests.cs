@@ -71,11 +71,23 @@ namespace ZaldaVia.PinDNN.Board.Tests
         public void FetchImagesListsThePageImagesWithAbsoluteAddresses()
         {
             this.SignIn("fetcher");
-            var html = this.Post("?ctl=AddPin", "module$Url", Site + "dir/page.html", "__EVENTTARGET", "module$FetchImages");
+            var html = this.Post("?ctl=AddPin", "module$Url", Site + "dir/page.html?from=/a/b", "__EVENTTARGET", "module$FetchImages");
 
             Assert.Contains("src=\"" + Site + "img/root.png\"", html);
             Assert.Contains("src=\"" + Site + "dir/relative.png\"", html);
             Assert.Contains("src=\"http://example.com/absolute.png\"", html);
+            Assert.Contains("src=\"http://example.com/scheme.png\"", html);
+        }
+
+        [Fact]
+        public void FetchImagesReportsWhatItCannotLoadAndLoadsOnlyHttpPages()
+        {
+            this.SignIn("misfetcher");
+            var file = new Uri(new Uri(AppDomain.CurrentDomain.BaseDirectory), "../../../page.html").LocalPath;
+            foreach (var url in new[] { "127.0.0.1/dir/page.html", "http://127.0.0.1:1/", file })
+            {
+                Assert.DoesNotContain("fetched-image", this.Post("?ctl=AddPin", "module$Url", url, "__EVENTTARGET", "module$FetchImages"));
+            }
         }
 
         [Fact]
