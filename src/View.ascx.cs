@@ -71,7 +71,7 @@ namespace ZaldaVia.PinDNN.Board
                 sb.Append("<div class=\"box pin-photo\">");
                 sb.Append("<a href=\"" + System.Web.HttpUtility.HtmlAttributeEncode(GetLinkUrl(pin.Url)) + "\" target=\"_new\"><img src=\"" + System.Web.HttpUtility.HtmlAttributeEncode(pin.ImageUrl) + "\" width=\"200\" /></a>");
                 sb.Append("<div class=\"pin-description\">" + System.Web.HttpUtility.HtmlEncode(pin.Description) + "</div>");
-                sb.Append("<div class=\"pin-user\">" + System.Web.HttpUtility.HtmlEncode(pin.User.Username) + "</div>");
+                sb.Append("<div class=\"pin-user\">" + System.Web.HttpUtility.HtmlEncode(pin.User?.Username) + "</div>");
                 sb.Append("</div>");
                 count++;
             }

@@ -99,6 +99,15 @@ namespace ZaldaVia.PinDNN.Board.Tests
             Assert.Contains("<a href=\"#\" target=\"_new\"><img src=\"http://example.com/script.png\"", html);
         }
 
+        [Fact]
+        public void RecentPinOfAnUnknownUserStillShows()
+        {
+            this.Post("?ctl=Settings&mid=22", "Update", "Update");
+            this.Post("?ctl=AddPin&mid=22", "module$Url", "http://example.com/", "module$ImageUrl", "http://example.com/unknown.png", "__EVENTTARGET", "module$cmdUpdate");
+
+            Assert.Contains("unknown.png", this.Get("?mid=22"));
+        }
+
         private string Get(string query)
         {
             return this.client.GetStringAsync(Site + "Default.aspx" + query).Result;
