@@ -29,10 +29,11 @@ namespace ZaldaVia.PinDNN.Board
             var url = this.Url.Text;
             var web = new HtmlWeb();
 
+            Uri uri;
             HtmlDocument doc;
             try
             {
-                var uri = new Uri(url);
+                uri = new Uri(url);
                 if (uri.Scheme != Uri.UriSchemeHttp && uri.Scheme != Uri.UriSchemeHttps)
                 {
                     throw new UriFormatException("Only http and https addresses can be fetched.");
@@ -58,7 +59,7 @@ namespace ZaldaVia.PinDNN.Board
                     var imageUrl = imageSrc;
                     if (imageUrl.StartsWith("/"))
                     {
-                        imageUrl = new Uri(new Uri(url), imageSrc).AbsoluteUri;
+                        imageUrl = new Uri(uri, imageSrc).AbsoluteUri;
                     }
                     else if(imageUrl.StartsWith("http"))
                     {
@@ -66,7 +67,7 @@ namespace ZaldaVia.PinDNN.Board
                     }
                     else
                     {
-                        var urlBase = new Uri(new Uri(url), ".").AbsoluteUri;
+                        var urlBase = new Uri(uri, ".").AbsoluteUri;
                         imageUrl = urlBase + imageSrc;
                     }
 
