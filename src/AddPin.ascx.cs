@@ -39,7 +39,7 @@ namespace ZaldaVia.PinDNN.Board
                     throw new UriFormatException("Only http and https addresses can be fetched.");
                 }
 
-                doc = web.Load(this.Url.Text);
+                doc = web.Load(url);
             }
             catch (Exception exc)
             {

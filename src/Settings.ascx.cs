@@ -28,9 +28,9 @@ namespace ZaldaVia.PinDNN.Board
             {
                 if (!IsPostBack)
                 {
-                    if ((string)TabModuleSettings["BoardTopicId"] != "")
+                    if ((string)TabModuleSettings[Globals.BOARD_SETTINGS_KEY] != "")
                     {
-                        this.BoardList.SelectedValue = (string)TabModuleSettings["BoardTopicId"];
+                        this.BoardList.SelectedValue = (string)TabModuleSettings[Globals.BOARD_SETTINGS_KEY];
                     }
                 }
             }
